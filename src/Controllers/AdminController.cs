@@ -65,7 +65,7 @@ namespace OSP.Controllers
                     filename = picupd.FileName;
                     it.Pic = filename;
                 }
-                ed.Entry(it).State = System.Data.EntityState.Modified;
+                ed.Entry(it).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 ed.SaveChanges();
                 return RedirectToAction("Pannel");
             }

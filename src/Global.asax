@@ -1,0 +1,1 @@
+<%@ Application Inherits="OSP.MvcApplication" Language="C#" %>
