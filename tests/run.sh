@@ -11,5 +11,20 @@ sql() { PGPASSWORD=osp psql -h localhost -U osp osp -qtAc "$1"; }
 
 ok home has 'href="/Customer/Signup"' $u/
 
+n=c$(date +%s%N) c=$(sql "INSERT INTO \"Items\" (\"Category\", \"Price\", \"Pic\") VALUES ('Hijab', '120', 'h.png') RETURNING \"ItemCode\"")
+ok signup has 'account is made' -d "Name=$n&Email=$n@osp&Password=pw" $u/Customer/Sign
+ok signup-taken has 'action="/Customer/Sign"' -d "Name=$n&Email=$n@osp&Password=pw" $u/Customer/Sign
+ok login has "Welcome $n@osp" -d "Email=$n@osp&Password=pw" $u/Customer/Log
+ok login-wrong has "=> $u/Customer/Login" -d "Email=$n@osp&Password=no" $u/Customer/Log
+for k in Hijab Underscarves Accessories; do ok $k has "CategoryName=$k" $u/Customer/$k; done
+ok category has "value=\"$c\"" "$u/Customer/Category?CategoryName=Hijab"
+ok category-other lacks "value=\"$c\"" "$u/Customer/Category?CategoryName=Accessories"
+id=$(sql "SELECT \"CustId\" FROM \"Customers\" WHERE \"Name\" = '$n'")
+ok cart has "3 x 120 = 360" -d "ItemId=$c&CustomerId=$id&Quantity=3" $u/Customer/Cart
+ok cart-error has 'an error occurred' -d "ItemId=$c&CustomerId=0&Quantity=1" $u/Customer/Cart
+ok contact has 'Contact us' $u/Customer/ContactUs
+ok about has 'online shop' $u/Customer/AboutUs
+sql "DELETE FROM \"Items\" WHERE \"ItemCode\" = $c; DELETE FROM \"Customers\" WHERE \"CustId\" = $id"
+
 echo "$p passed, $f failed"
 [ $f = 0 ]
