@@ -26,5 +26,27 @@ ok contact has 'Contact us' $u/Customer/ContactUs
 ok about has 'online shop' $u/Customer/AboutUs
 sql "DELETE FROM \"Items\" WHERE \"ItemCode\" = $c; DELETE FROM \"Customers\" WHERE \"CustId\" = $id"
 
+a=$u/Admin pic=osp-test$$.png
+ok admin-login has "=> $a/Pannel" -d 'Email=admin@osp.com&Password=admin' $a/Login
+ok admin-wrong has "=> $a\$" -d 'Email=admin@osp.com&Password=no' $a/Login
+for m in Index:Login Pannel:AddItem Pannel:Update Pannel:Delete Pannel:ViewDetails Update:UpdateItem Delete:DeleteItem ViewDetails:ViewItems ViewDetails:Profile ViewItems:ViewAll ViewItems:Search AddItem:AdItem UpdateItem:UpdItem DeleteItem:DelItem Search:ViewSingleItem; do
+    ok "menu $m" has "/Admin/${m#*:}\"" $a/${m%:*}
+done
+echo add >/tmp/$pic
+ok add has "=> $a/Pannel" -F Category=Underscarves -F Price=45 -F File=@/tmp/$pic $a/AdItem
+ok add-pic cmp -s /tmp/$pic src/Content/pics/$pic
+c=$(sql "SELECT \"ItemCode\" FROM \"Items\" WHERE \"Pic\" = '$pic'")
+ok view-all has "<p>$c Underscarves 45 " $a/ViewAll
+ok search has "<p>$c Underscarves 45 " "$a/ViewSingleItem?Code=$c"
+ok search-unknown has "=> $a/Pannel" "$a/ViewSingleItem?Code=0"
+echo update >/tmp/$pic
+ok update has "=> $a/Pannel" -F ItemCode=$c -F Category=Accessories -F Price=50 -F File=@/tmp/$pic $a/UpdItem
+ok update-db test "$(sql "SELECT \"Category\" || \"Price\" FROM \"Items\" WHERE \"ItemCode\" = $c")" = Accessories50
+ok delete-bad has "=> $a\$" -d Code=x $a/DelItem
+ok delete has "=> $a/Pannel" -d Code=$c $a/DelItem
+ok delete-gone lacks "<p>$c " $a/ViewAll
+ok profile has '<p>admin@osp.com</p>' $a/Profile
+rm -f /tmp/$pic src/Content/pics/$pic
+
 echo "$p passed, $f failed"
 [ $f = 0 ]

@@ -61,7 +61,7 @@ namespace OSP.Controllers
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
                     HttpPostedFileBase picupd = Request.Files[i];       //to save new file
-                    picupd.SaveAs(Server.MapPath("~\\Content\\pics\\" + picupd.FileName));
+                    picupd.SaveAs(Server.MapPath("~/Content/pics/" + picupd.FileName));
                     filename = picupd.FileName;
                     it.Pic = filename;
                 }
@@ -91,7 +91,7 @@ namespace OSP.Controllers
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
                     HttpPostedFileBase picupd = Request.Files[i];      //to save new file
-                    picupd.SaveAs(Server.MapPath("~\\Content\\pics\\" + picupd.FileName));
+                    picupd.SaveAs(Server.MapPath("~/Content/pics/" + picupd.FileName));
                     filename = picupd.FileName;
                     it.Pic = filename;
                 }
