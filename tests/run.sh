@@ -7,7 +7,7 @@ u=http://127.0.0.1:8080 p=0 f=0
 ok() { if "${@:2}"; then p=$((p+1)); else f=$((f+1)); echo "FAIL: $1"; fi; }
 has() { curl -s -w '\n=> %{redirect_url}' "${@:2}" | grep -q -- "$1"; }
 lacks() { ! has "$@"; }
-sql() { PGPASSWORD=osp psql -h localhost -U osp osp -qtAc "$1"; }
+sql() { PGPASSWORD=osp psql -h localhost -U osp osp -qtA "${@:2}" <<< "$1"; }
 
 ok home has 'href="/Customer/Signup"' $u/
 
@@ -19,12 +19,12 @@ ok login-wrong has "=> $u/Customer/Login" -d "Email=$n@osp&Password=no" $u/Custo
 for k in Hijab Underscarves Accessories; do ok $k has "CategoryName=$k" $u/Customer/$k; done
 ok category has "value=\"$c\"" "$u/Customer/Category?CategoryName=Hijab"
 ok category-other lacks "value=\"$c\"" "$u/Customer/Category?CategoryName=Accessories"
-id=$(sql "SELECT \"CustId\" FROM \"Customers\" WHERE \"Name\" = '$n'")
+id=$(sql "SELECT \"CustId\" FROM \"Customers\" WHERE \"Name\" = :'n'" -v n=$n)
 ok cart has "3 x 120 = 360" -d "ItemId=$c&CustomerId=$id&Quantity=3" $u/Customer/Cart
 ok cart-error has 'an error occurred' -d "ItemId=$c&CustomerId=0&Quantity=1" $u/Customer/Cart
 ok contact has 'Contact us' $u/Customer/ContactUs
 ok about has 'online shop' $u/Customer/AboutUs
-sql "DELETE FROM \"Items\" WHERE \"ItemCode\" = $c; DELETE FROM \"Customers\" WHERE \"CustId\" = $id"
+sql "DELETE FROM \"Items\" WHERE \"ItemCode\" = :c; DELETE FROM \"Customers\" WHERE \"CustId\" = :id" -v c=$c -v id=$id
 
 a=$u/Admin pic=osp-test$$.png
 ok admin-login has "=> $a/Pannel" -d 'Email=admin@osp.com&Password=admin' $a/Login
@@ -35,13 +35,13 @@ done
 echo add >/tmp/$pic
 ok add has "=> $a/Pannel" -F Category=Underscarves -F Price=45 -F File=@/tmp/$pic $a/AdItem
 ok add-pic cmp -s /tmp/$pic src/Content/pics/$pic
-c=$(sql "SELECT \"ItemCode\" FROM \"Items\" WHERE \"Pic\" = '$pic'")
+c=$(sql "SELECT \"ItemCode\" FROM \"Items\" WHERE \"Pic\" = :'pic'" -v pic=$pic)
 ok view-all has "<p>$c Underscarves 45 " $a/ViewAll
 ok search has "<p>$c Underscarves 45 " "$a/ViewSingleItem?Code=$c"
 ok search-unknown has "=> $a/Pannel" "$a/ViewSingleItem?Code=0"
 echo update >/tmp/$pic
 ok update has "=> $a/Pannel" -F ItemCode=$c -F Category=Accessories -F Price=50 -F File=@/tmp/$pic $a/UpdItem
-ok update-db test "$(sql "SELECT \"Category\" || \"Price\" FROM \"Items\" WHERE \"ItemCode\" = $c")" = Accessories50
+ok update-db test "$(sql "SELECT \"Category\" || \"Price\" FROM \"Items\" WHERE \"ItemCode\" = :c" -v c=$c)" = Accessories50
 ok delete-bad has "=> $a\$" -d Code=x $a/DelItem
 ok delete has "=> $a/Pannel" -d Code=$c $a/DelItem
 ok delete-gone lacks "<p>$c " $a/ViewAll
