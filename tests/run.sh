@@ -1,11 +1,12 @@
 #!/bin/bash
 # Starts the shop, checks each job over HTTP, stops what it started.
 cd "$(dirname "$0")/.."
-trap 'kill $(cat /tmp/osp-mono.pid /tmp/osp-nginx.pid) 2>/dev/null' EXIT
+j=/tmp/osp-cookies$$
+trap 'kill $(cat /tmp/osp-mono.pid /tmp/osp-nginx.pid) 2>/dev/null; rm -f $j' EXIT
 ./start >/dev/null || { echo "0 passed, 1 failed"; exit 1; }
 u=http://127.0.0.1:8080 p=0 f=0
 ok() { if "${@:2}"; then p=$((p+1)); else f=$((f+1)); echo "FAIL: $1"; fi; }
-has() { curl -s -w '\n=> %{redirect_url}' "${@:2}" | grep -q -- "$1"; }
+has() { curl -s -b $j -c $j -w '\n=> %{redirect_url}' "${@:2}" | grep -q -- "$1"; }
 lacks() { ! has "$@"; }
 sql() { PGPASSWORD=osp psql -h localhost -U osp osp -qtA "${@:2}" <<< "$1"; }
 
@@ -24,9 +25,12 @@ ok cart has "3 x 120 = 360" -d "ItemId=$c&CustomerId=$id&Quantity=3" $u/Customer
 ok cart-error has 'an error occurred' -d "ItemId=$c&CustomerId=0&Quantity=1" $u/Customer/Cart
 ok contact has 'Contact us' $u/Customer/ContactUs
 ok about has 'online shop' $u/Customer/AboutUs
-sql "DELETE FROM \"Items\" WHERE \"ItemCode\" = :c; DELETE FROM \"Customers\" WHERE \"CustId\" = :id" -v c=$c -v id=$id
 
 a=$u/Admin pic=osp-test$$.png
+ok AdItem-anon has "=> $a\$" -d Category=Hijab $a/AdItem
+for m in UpdItem DelItem; do ok $m-anon has "=> $a\$" -d "ItemCode=$c&Code=$c&Price=1" $a/$m; done
+ok profile-anon lacks admin@osp.com $a/Profile
+sql "DELETE FROM \"Items\" WHERE \"ItemCode\" = :c; DELETE FROM \"Customers\" WHERE \"CustId\" = :id" -v c=$c -v id=$id
 ok admin-login has "=> $a/Pannel" -d 'Email=admin@osp.com&Password=admin' $a/Login
 ok admin-wrong has "=> $a\$" -d 'Email=admin@osp.com&Password=no' $a/Login
 for m in Index:Login Pannel:AddItem Pannel:Update Pannel:Delete Pannel:ViewDetails Update:UpdateItem Delete:DeleteItem ViewDetails:ViewItems ViewDetails:Profile ViewItems:ViewAll ViewItems:Search AddItem:AdItem UpdateItem:UpdItem DeleteItem:DelItem Search:ViewSingleItem; do

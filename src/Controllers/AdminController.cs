@@ -35,6 +35,7 @@ namespace OSP.Controllers
             }
             if (count > 0)
             {
+                Session["Admin"] = ad.Email;
                 return RedirectToAction("Pannel");
             }
             else
@@ -56,6 +57,7 @@ namespace OSP.Controllers
         }
         public ActionResult UpdItem(Item it)              //new updated file by admin
         {
+            if (Session["Admin"] == null) return RedirectToAction("Index");
             try
             {
                 for (int i = 0; i < Request.Files.Count; i++)
@@ -86,6 +88,7 @@ namespace OSP.Controllers
         }
         public ActionResult AdItem(Item it)              //to save added item
         {
+            if (Session["Admin"] == null) return RedirectToAction("Index");
             try
             {
                 for (int i = 0; i < Request.Files.Count; i++)
@@ -106,6 +109,7 @@ namespace OSP.Controllers
         }
         public ActionResult DelItem()              //to delete a specific item only
         {
+            if (Session["Admin"] == null) return RedirectToAction("Index");
             try
             {
                 int code = int.Parse(Request["Code"]);   //took input that what item admin want to delete by its code
@@ -158,6 +162,7 @@ namespace OSP.Controllers
         }
         public ActionResult Profile()        //to show profile of admin
         {
+            if (Session["Admin"] == null) return RedirectToAction("Index");
             var listAdmins = from x in ed.Admins
                              select x;
 
