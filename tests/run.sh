@@ -15,6 +15,7 @@ ok home has 'href="/Customer/Signup"' $u/
 n=c$(date +%s%N) c=$(sql "INSERT INTO \"Items\" (\"Category\", \"Price\", \"Pic\") VALUES ('Hijab', '120', 'h.png') RETURNING \"ItemCode\"")
 ok signup has 'account is made' -d "Name=$n&Email=$n@osp&Password=pw" $u/Customer/Sign
 ok signup-taken has 'action="/Customer/Sign"' -d "Name=$n&Email=$n@osp&Password=pw" $u/Customer/Sign
+ok signup-hash test "$(sql "SELECT \"Password\" FROM \"Customers\" WHERE \"Name\" = :'n'" -v n=$n)" != pw
 ok login has "Welcome $n@osp" -d "Email=$n@osp&Password=pw" $u/Customer/Log
 ok login-wrong has "=> $u/Customer/Login" -d "Email=$n@osp&Password=no" $u/Customer/Log
 for k in Hijab Underscarves Accessories; do ok $k has "CategoryName=$k" $u/Customer/$k; done
@@ -23,6 +24,8 @@ ok category-other lacks "value=\"$c\"" "$u/Customer/Category?CategoryName=Access
 id=$(sql "SELECT \"CustId\" FROM \"Customers\" WHERE \"Name\" = :'n'" -v n=$n)
 ok cart has "3 x 120 = 360" -d "ItemId=$c&CustomerId=$id&Quantity=3" $u/Customer/Cart
 ok cart-error has 'an error occurred' -d "ItemId=$c&CustomerId=0&Quantity=1" $u/Customer/Cart
+o=$(sql "INSERT INTO \"Customers\" (\"Name\") VALUES ('other') RETURNING \"CustId\"")
+ok cart-other has 'an error occurred' -d "ItemId=$c&CustomerId=$o&Quantity=1" $u/Customer/Cart
 ok contact has 'Contact us' $u/Customer/ContactUs
 ok about has 'online shop' $u/Customer/AboutUs
 
@@ -30,7 +33,7 @@ a=$u/Admin pic=osp-test$$.png
 ok AdItem-anon has "=> $a\$" -d Category=Hijab $a/AdItem
 for m in UpdItem DelItem; do ok $m-anon has "=> $a\$" -d "ItemCode=$c&Code=$c&Price=1" $a/$m; done
 ok profile-anon lacks admin@osp.com $a/Profile
-sql "DELETE FROM \"Items\" WHERE \"ItemCode\" = :c; DELETE FROM \"Customers\" WHERE \"CustId\" = :id" -v c=$c -v id=$id
+sql "DELETE FROM \"Items\" WHERE \"ItemCode\" = :c; DELETE FROM \"Customers\" WHERE \"CustId\" IN (:id, :o)" -v c=$c -v id=$id -v o=$o
 ok admin-login has "=> $a/Pannel" -d 'Email=admin@osp.com&Password=admin' $a/Login
 ok admin-wrong has "=> $a\$" -d 'Email=admin@osp.com&Password=no' $a/Login
 for m in Index:Login Pannel:AddItem Pannel:Update Pannel:Delete Pannel:ViewDetails Update:UpdateItem Delete:DeleteItem ViewDetails:ViewItems ViewDetails:Profile ViewItems:ViewAll ViewItems:Search AddItem:AdItem UpdateItem:UpdItem DeleteItem:DelItem Search:ViewSingleItem; do

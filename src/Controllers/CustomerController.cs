@@ -27,7 +27,7 @@ namespace OSP.Controllers
             IQueryable<Customer> list = ed.Customers.Where(x => x.Email.Equals(c.Email));
             foreach (var item in list)
             {
-                if (item.Password == c.Password)
+                if (PasswordHash.Verify(c.Password, item.Password))
                 {
                     count++;
                     Session["Email"] = item.Email;
@@ -58,6 +58,7 @@ namespace OSP.Controllers
             try {
                 if (cs == null)
                 {
+                    c.Password = PasswordHash.Hash(c.Password);
                     ed.Customers.Add(c);         //it will only added if it is not in db 
                     ed.SaveChanges();
                     return View();
@@ -91,9 +92,10 @@ namespace OSP.Controllers
         public ActionResult Cart(Order a)
         {
             {
+                if (Session["Email"] == null) return RedirectToAction("Login");
                 Item it = ed.Items.First(x => x.ItemCode == a.ItemId);
                 ViewBag.Item = it;
-                Customer c = ed.Customers.First(x => x.CustId == a.CustomerId);
+                Customer c = ed.Customers.First(x => x.CustId == a.CustomerId && x.Email == (string)Session["Email"]);
                 ViewBag.Customer = c;
                 ViewBag.Price = int.Parse(it.Price) * a.Quantity;
                 return View(a);
