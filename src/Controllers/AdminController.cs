@@ -168,6 +168,11 @@ namespace OSP.Controllers
 
             return View(listAdmins);
         }
+        protected override void Dispose(bool disposing)
+        {
+            ed.Dispose();
+            base.Dispose(disposing);
+        }
 
     }
 

@@ -122,5 +122,10 @@ namespace OSP.Controllers
         {
             return View();
         }
+        protected override void Dispose(bool disposing)
+        {
+            ed.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }
