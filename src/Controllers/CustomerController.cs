@@ -91,15 +91,13 @@ namespace OSP.Controllers
         }
         public ActionResult Cart(Order a)
         {
-            {
-                if (Session["Email"] == null) return RedirectToAction("Login");
-                Item it = ed.Items.First(x => x.ItemCode == a.ItemId);
-                ViewBag.Item = it;
-                Customer c = ed.Customers.First(x => x.CustId == a.CustomerId && x.Email == (string)Session["Email"]);
-                ViewBag.Customer = c;
-                ViewBag.Price = int.Parse(it.Price) * a.Quantity;
-                return View(a);
-            }
+            if (Session["Email"] == null) return RedirectToAction("Login");
+            Item it = ed.Items.First(x => x.ItemCode == a.ItemId);
+            ViewBag.Item = it;
+            Customer c = ed.Customers.First(x => x.CustId == a.CustomerId && x.Email == (string)Session["Email"]);
+            ViewBag.Customer = c;
+            ViewBag.Price = int.Parse(it.Price) * a.Quantity;
+            return View(a);
         }
 
         public ActionResult Hijab()
