@@ -11,7 +11,6 @@ namespace OSP.Controllers
     {
         // GET: Admin
         Database1Entities ed = new Database1Entities();     //loading an entity model from db
-        string filename;
         public ActionResult Index()
         {
 
@@ -64,8 +63,7 @@ namespace OSP.Controllers
                 {
                     HttpPostedFileBase picupd = Request.Files[i];       //to save new file
                     picupd.SaveAs(Server.MapPath("~/Content/pics/" + picupd.FileName));
-                    filename = picupd.FileName;
-                    it.Pic = filename;
+                    it.Pic = picupd.FileName;
                 }
                 ed.Entry(it).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 ed.SaveChanges();
@@ -95,8 +93,7 @@ namespace OSP.Controllers
                 {
                     HttpPostedFileBase picupd = Request.Files[i];      //to save new file
                     picupd.SaveAs(Server.MapPath("~/Content/pics/" + picupd.FileName));
-                    filename = picupd.FileName;
-                    it.Pic = filename;
+                    it.Pic = picupd.FileName;
                 }
                 ed.Items.Add(it);
                 ed.SaveChanges();
