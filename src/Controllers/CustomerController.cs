@@ -53,8 +53,7 @@ namespace OSP.Controllers
         }
         public ActionResult Sign(Customer c)
         {
-            string username = c.Name;
-            Customer cs = ed.Customers.FirstOrDefault(x => x.Name.Equals(username));  //search specific by its name
+            Customer cs = ed.Customers.FirstOrDefault(x => x.Name.Equals(c.Name));  //search specific by its name
             try {
                 if (cs == null)
                 {
