@@ -19,7 +19,6 @@ namespace OSP.Controllers
         public ActionResult Login(Admin ad)
         {
             int count = 0;
-            Database1Entities ed = new Database1Entities();
             IQueryable<Admin> list = ed.Admins.Where(x => x.Email.Equals(ad.Email));
             foreach (var item in list)
             {

@@ -23,7 +23,6 @@ namespace OSP.Controllers
         public ActionResult Log(Customer c)
         {
             int count = 0;
-            Database1Entities ed = new Database1Entities();
             IQueryable<Customer> list = ed.Customers.Where(x => x.Email.Equals(c.Email));
             foreach (var item in list)
             {
@@ -74,7 +73,6 @@ namespace OSP.Controllers
         }
         public ActionResult Category(string CategoryName)
         {
-            Database1Entities ed = new Database1Entities();
             try
             {
                 //This will not include the data that is not in the category
